@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class HUDCameraScript : MonoBehaviour
+{
+	 
+
+
+	void Start ()
+	{
+		 
+	}
+
+	void Update ()
+	{
+		 
+	}
+}
