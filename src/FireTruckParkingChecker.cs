@@ -38,7 +38,7 @@ public class FireTruckParkingChecker : MonoBehaviour {
 			FIretruckControls.SetActive(true);
 			DriveControls.SetActive(false);
 			// Only the steering script is disabled; the Steering object itself stays active.
-			Steering.GetComponent<RotationScriptCrane>().enabled = false;
+			Steering.GetComponent<Rotation>().enabled = false;
 		}
 
 	

@@ -309,8 +309,8 @@ public class GameControllerScript : MonoBehaviour
 	/// </summary>
 	void StartNewLevel ()
 	{
-		if (Constants.LevelCount == PlayerPrefs.GetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED)) {
-			PlayerPrefs.SetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED, PlayerPrefs.GetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED) + 1);
+		if (Constants.LevelCount == PlayerPrefs.GetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED, 1)) {
+			PlayerPrefs.SetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED, PlayerPrefs.GetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED, 1) + 1);
 			if (PlayerPrefs.GetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED) > 10) {
 				PlayerPrefs.SetInt (Constants.PLAYER_PREF_LEVELS_UNLOCKED, 1);
 			}

@@ -39,6 +39,7 @@ public class HealthBar : MonoBehaviour
 		// with a total of 120 and 60 seconds left, the scale is about 0.5.
 		if (gameObject.transform.localScale.x >= 0) {
 			mytime -= Time.deltaTime;
+			Constants.TimeForWave = mytime;
 			timeBarValue = (mytime - Time.deltaTime) / totalTime;
 			gameObject.transform.localScale = new Vector3 (timeBarValue, 1, 1);
 		} else {
