@@ -14,6 +14,8 @@ public class GamePlayScene
 	public GameObject[] Missions = new GameObject[10];
 	// Spots[level - 1, n] is the spot tagged SUVParking(n + 1) of that level's mission.
 	public GameObject[,] Spots = new GameObject[10, 3];
+	// StripTexts[level - 1, n] is StripText(n + 1) of that level's mission.
+	public GameObject[,] StripTexts = new GameObject[10, 4];
 	public GameObject[] StartingPoints = new GameObject[4];
 	public GameObject Target;
 	public AmbulanceArrowLookAt Arrow;
@@ -58,13 +60,15 @@ public class GamePlayScene
 
 		// Each level's mission holds its spots, in a row ahead of the starting points, and its texts.
 		GameObject[] arrowTargets = new GameObject[10];
-		GameObject[,] texts = new GameObject[10, 4];
 		for (int level = 0; level < 10; level++) {
 			s.Missions [level] = Make ("Mission" + (level + 1), null, "Untagged", false);
-			for (int n = 0; n < 3; n++)
+			// Only the first spot is on show; the level's script shows the next as each is reached.
+			for (int n = 0; n < 3; n++) {
 				s.Spots [level, n] = Box ("Spot" + (level + 1) + "." + (n + 1), new Vector3 (level * 40, 0, 30 + n * 30), new Vector3 (6, 0.2f, 8), "SUVParking" + (n + 1), s.Missions [level].transform);
+				s.Spots [level, n].SetActive (n == 0);
+			}
 			for (int n = 0; n < 4; n++)
-				texts [level, n] = Make ("StripText" + (n + 1), s.Missions [level].transform);
+				s.StripTexts [level, n] = Make ("StripText" + (n + 1), s.Missions [level].transform);
 			arrowTargets [level] = s.Spots [level, 0];
 		}
 		s.Target = Make ("Target", s.Missions [4].transform, "Target");
@@ -82,8 +86,8 @@ public class GamePlayScene
 		for (int level = 0; level < 10; level++) {
 			s.LevelScripts [level].enabled = false;
 			Wire (s.LevelScripts [level], "ParkingPoint1", s.Spots [level, 0], "ParkingPoint2", s.Spots [level, 1],
-				"ParkingPoint3", s.Spots [level, 2], "SUVCar", s.Car, "StripText1", texts [level, 0],
-				"StripText2", texts [level, 1], "StripText3", texts [level, 2], "StripText4", texts [level, 3],
+				"ParkingPoint3", s.Spots [level, 2], "SUVCar", s.Car, "StripText1", s.StripTexts [level, 0],
+				"StripText2", s.StripTexts [level, 1], "StripText3", s.StripTexts [level, 2], "StripText4", s.StripTexts [level, 3],
 				"DriveControls", s.DriveControls, "Steering", s.Steering, "Arrow", s.Arrow.gameObject, "AmbulanceArrow", s.Arrow);
 		}
 
