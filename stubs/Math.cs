@@ -19,11 +19,6 @@ namespace UnityEngine
 		{
 			return new Vector3 (v.x, v.y, 0);
 		}
-
-		public override string ToString ()
-		{
-			return "(" + x.ToString ("F1") + ", " + y.ToString ("F1") + ")";
-		}
 	}
 
 	public struct Vector4
@@ -48,10 +43,6 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 			this.z = z;
-		}
-
-		public Vector3 (float x, float y) : this (x, y, 0)
-		{
 		}
 
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }

@@ -80,12 +80,10 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject;
-		public Collider collider;
 		public ContactPoint[] contacts;
 
 		public Collision (Collider thisCollider, Collider otherCollider)
 		{
-			collider = otherCollider;
 			gameObject = otherCollider.gameObject;
 			contacts = new[] { new ContactPoint { thisCollider = thisCollider, otherCollider = otherCollider } };
 		}

@@ -10,13 +10,11 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float deltaTime { get; internal set; }
-		public static float time { get { return (float)Engine.time; } }
 	}
 
 	public enum RuntimePlatform
 	{
 		OSXEditor = 0,
-		WindowsEditor = 7,
 		IPhonePlayer = 8,
 		Android = 11,
 		LinuxPlayer = 13
@@ -45,8 +43,7 @@ namespace UnityEngine
 		Began,
 		Moved,
 		Stationary,
-		Ended,
-		Canceled
+		Ended
 	}
 
 	public struct Touch
