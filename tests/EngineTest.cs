@@ -14,7 +14,7 @@ public abstract class EngineTest
 		Engine.Logging = false;
 		foreach (FieldInfo field in typeof (Constants).GetFields (BindingFlags.Public | BindingFlags.Static)) {
 			if (!field.IsLiteral)
-				field.SetValue (null, field.FieldType == typeof (int) && field.Name == "LevelCount" ? 1 : System.Activator.CreateInstance (field.FieldType));
+				field.SetValue (null, field.Name == "LevelCount" ? 1 : System.Activator.CreateInstance (field.FieldType));
 		}
 	}
 
