@@ -30,7 +30,7 @@ public class controlselectionscript : MonoBehaviour {
 						break;
 					case "accelerationcontrol":
 						Constants.isaccelerometeractive=true;
-						LoadingScreen.SetActive(false);
+						LoadingScreen.SetActive(true);
 						Application.LoadLevel("GamePlay");
 						break;
 				}

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Tilts the boom about local x in fixed 0.1 degree steps per frame; max and min are not read, the
-/// limits are the literal angles 340 and 359.
+/// Tilts the boom about local x at 3 degrees per second; max and min are not read, the limits are
+/// the literal angles 340 and 359.
 /// </summary>
 public class CraneArmRotation : MonoBehaviour
 {
@@ -50,9 +50,7 @@ public class CraneArmRotation : MonoBehaviour
 		// test, stopping lowering.
 		if (objectToBeRotated.transform.localEulerAngles.x < 359)
 		{
-			// The step is per frame, not scaled by deltaTime, so tilt speed follows frame rate: 60
-			// fps gives 6 degrees per second.
-			objectToBeRotated.transform.localEulerAngles = objectToBeRotated.transform.localEulerAngles + new Vector3(0.1f, 0 ,0);
+			objectToBeRotated.transform.localEulerAngles = objectToBeRotated.transform.localEulerAngles + new Vector3(value, 0 ,0);
 		}
 	}
 	
@@ -64,7 +62,7 @@ public class CraneArmRotation : MonoBehaviour
 			
 		if (objectToBeRotated.transform.localEulerAngles.x > 340)
 		{
-			objectToBeRotated.transform.localEulerAngles = objectToBeRotated.transform.localEulerAngles + new Vector3(-0.1f, 0 ,0);
+			objectToBeRotated.transform.localEulerAngles = objectToBeRotated.transform.localEulerAngles + new Vector3(value, 0 ,0);
 		}	
 	}	
 }

@@ -107,8 +107,8 @@ public class DriveScriptCrane : MonoBehaviour
    					 }
   				}
 			}
-		// Both tests compare with 0, so this block runs only when the platform value is 0.
-		if(Platform == 0 || Platform == 0)
+		// Keyboard driving is read only in the editor: platform 0 (OSXEditor) or 7 (WindowsEditor).
+		if(Platform == 0 || Platform == 7)
 		{
 			{
 			
@@ -128,7 +128,7 @@ public class DriveScriptCrane : MonoBehaviour
 			}
 		}
 		
-		if(Platform == 0 || Platform == 0)
+		if(Platform == 0 || Platform == 7)
 		{
 			// Steering here comes only from the horizontal axis; touch input above never sets
 			// steer.
@@ -160,6 +160,7 @@ public class DriveScriptCrane : MonoBehaviour
 				GameObject P_wheel = powerWheels[i].transform.gameObject;
 				var wheel = P_wheel.GetComponent<WheelCollider>();
 				wheel.brakeTorque = brake;	
+				wheel.motorTorque = 0;
 			}
 		}
 		else
@@ -181,11 +182,12 @@ public class DriveScriptCrane : MonoBehaviour
 			{
 				GameObject P_wheel = powerWheels[k].transform.gameObject;
 				var wheel = P_wheel.GetComponent<WheelCollider>();
-				// Motor torque is only updated under 90 rpm; above it the last torque stays
-				// applied.
+				// Motor torque is only applied under 90 rpm; above it the wheels are not driven.
 				if(busSpeed < 90){
 					wheel.motorTorque = power;
 				}
+				else
+					wheel.motorTorque = 0;
 				Debug.Log("wheel collider motor torque "+wheel.motorTorque);
 			}
 		}

@@ -88,6 +88,8 @@ public class DriveScriptFireTruck : MonoBehaviour {
 			GetCollider(12).brakeTorque = brake;
 			GetCollider(13).brakeTorque = brake;
 
+			GetCollider(0).motorTorque = 0;
+			GetCollider(1).motorTorque = 0;
 			GetCollider(2).motorTorque = 0;
 			GetCollider(3).motorTorque = 0;
 			GetCollider(10).motorTorque = 0;

@@ -82,7 +82,7 @@ namespace UnityEngine
 				levelLoading = false;
 			}
 			Input.down = Input.up = false;
-			Input.touches = Input.touches.Where (t => t.phase != TouchPhase.Ended)
+			Input.touches = Input.touches.Where (t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
 				.Select (t => { if (t.phase == TouchPhase.Began) t.phase = TouchPhase.Stationary; return t; }).ToList ();
 		}
 
@@ -111,7 +111,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Sets the touches of the next frame; one that began is held from then on, one that
-		/// ended is gone.</summary>
+		/// ended or was canceled is gone.</summary>
 		public static void Touches (params Touch[] touches)
 		{
 			Input.touches = touches.ToList ();

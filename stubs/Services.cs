@@ -43,7 +43,8 @@ namespace UnityEngine
 		Began,
 		Moved,
 		Stationary,
-		Ended
+		Ended,
+		Canceled
 	}
 
 	public struct Touch

@@ -146,9 +146,9 @@ public class MissionTests : EngineTest
 		Push (baseStick, -1, 0, 10);
 		Assert.InRange (turret.transform.localEulerAngles.y, 9.69f, 10);
 		Push (baseStick, 0, 1, 20);
-		Assert.InRange (boom.transform.localEulerAngles.x, 339.89f, 340);
+		Assert.InRange (boom.transform.localEulerAngles.x, 339.69f, 340);
 		Push (baseStick, 0, -1, 20);
-		Assert.InRange (boom.transform.localEulerAngles.x, 359, 359.11f);
+		Assert.InRange (boom.transform.localEulerAngles.x, 359, 359.31f);
 		Push (armStick, 0, 1, 2);
 		Assert.InRange (arm.transform.localPosition.z, 2, 2.21f);
 		Push (armStick, 0, -1, 2);
@@ -209,12 +209,16 @@ public class MissionTests : EngineTest
 		Assert.True (hud [3].activeSelf);
 		Assert.Equal (10, wheels [2].brakeTorque);
 		Assert.Equal (5, wheels [0].brakeTorque);
+		Assert.Equal (0, wheels [3].motorTorque);
+		Tap (hud [2]);
+		Touch (hud [0], TouchPhase.Moved);
+		Assert.Equal (30, wheels [2].motorTorque);
 		wheels [1].rpm = 100;
 		Engine.Frame ();
 		Assert.Equal (1.5f, drive.audio.pitch);
 		Tap (hud [2]);
 		Touch (hud [0], TouchPhase.Moved);
-		Assert.Equal (-30, wheels [2].motorTorque);
+		Assert.Equal (0, wheels [2].motorTorque);
 	}
 
 	[Fact]
@@ -288,6 +292,7 @@ public class MissionTests : EngineTest
 		Engine.Frame ();
 		Assert.True (lights.activeSelf);
 		Assert.Equal (new float[] { 25, 25, 50, 50 }, w.Take (4).Select (c => c.brakeTorque));
+		Assert.Equal (new float[] { 0, 0 }, w.Take (2).Select (c => c.motorTorque));
 		Assert.Equal (50, w [13].brakeTorque);
 		foreach (string tag in new[] { "Car", "Hardle" })
 			truck.SendMessage ("OnCollisionEnter", new Collision (truck.collider, Box (tag, Vector3.zero, Vector3.one, tag).collider));

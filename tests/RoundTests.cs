@@ -22,9 +22,9 @@ public class RoundTests : EngineTest
 	}
 
 	[Theory]
-	[InlineData ("steeringcontrol", false, true)]
-	[InlineData ("accelerationcontrol", true, false)]
-	public void ControlChoiceIsStoredAndLoadsGamePlay (string tag, bool accelerometer, bool loading)
+	[InlineData ("steeringcontrol", false)]
+	[InlineData ("accelerationcontrol", true)]
+	public void ControlChoiceIsStoredAndLoadsGamePlay (string tag, bool accelerometer)
 	{
 		Constants.isaccelerometeractive = !accelerometer;
 		GameObject loadingScreen = Make ("LoadingScreen", null, "Untagged", false);
@@ -36,7 +36,7 @@ public class RoundTests : EngineTest
 		Tap (choice);
 		Assert.Equal ("GamePlay", Application.loadedLevelName);
 		Assert.Equal (accelerometer, Constants.isaccelerometeractive);
-		Assert.Equal (loading, loadingScreen.activeSelf);
+		Assert.True (loadingScreen.activeSelf);
 	}
 
 	[Fact]
