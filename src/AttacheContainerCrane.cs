@@ -23,7 +23,7 @@ public class AttacheContainerCrane : MonoBehaviour {
 			{
 				// Removes the joint's rigidbody so that physics no longer moves it once it is
 				// parented.
-				Destroy(collision.contacts[i].otherCollider.attachedRigidbody.rigidbody);
+				Destroy(collision.contacts[i].otherCollider.attachedRigidbody);
 				collision.contacts[i].otherCollider.transform.localPosition = Vector3.zero;
 							  collision.contacts[i].otherCollider.gameObject.transform.SetParent(magnet.transform);
 								  // The position is zeroed again after parenting, so the joint

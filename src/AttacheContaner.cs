@@ -32,7 +32,7 @@ public class AttacheContaner : MonoBehaviour {
 				
 				// Removes the joint's rigidbody so that physics no longer moves it once it hangs
 				// from the magnet.
-				Destroy(collision.contacts[i].otherCollider.attachedRigidbody.rigidbody);
+				Destroy(collision.contacts[i].otherCollider.attachedRigidbody);
 				collision.contacts[i].otherCollider.transform.localPosition = Vector3.zero;
 				collision.contacts[i].otherCollider.gameObject.transform.SetParent(magnet.transform);
 				// This offset is set after parenting, so it is measured in the magnet's local

@@ -79,7 +79,7 @@ public class DriveScriptCrane : MonoBehaviour
 	{
 		
 		// Center of mass is reapplied every frame because braking swaps it to centerOfMass_brake.
-		rigidbody.gameObject.rigidbody.centerOfMass = CenterOfMass;
+		rigidbody.centerOfMass = CenterOfMass;
 			touchCount = Input.touchCount; 
 			for (int y = 0; y < Input.touchCount; y++) {
 				Touch tch = Input.GetTouch(y);
@@ -231,16 +231,15 @@ public class DriveScriptCrane : MonoBehaviour
 	
 	
 	GameObject getWheel(int n){
-		return (GameObject)this.wheels[n].gameObject;
+		return this.wheels[n].gameObject;
 	}
 	GameObject getVisibleWheel(int n)
 	{
-		return (GameObject)this.visibleWheels[n].gameObject;
+		return this.visibleWheels[n].gameObject;
 	}
 	WheelCollider GetCollider(int n){
 		GameObject go = this.wheels[n].transform.gameObject;
-		var component = go.GetComponent<WheelCollider>();
-		return component;
+		return go.GetComponent<WheelCollider>();
 	}
 	public void pauseTruck()
 	{

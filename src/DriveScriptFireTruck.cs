@@ -30,7 +30,7 @@ public class DriveScriptFireTruck : MonoBehaviour {
 	void Start () {
 		audio.rolloffMode = AudioRolloffMode.Linear;
 		CenterOfMass = centerOfMass_;
-		Platform = ((int)Application.platform);
+		Platform = (int)Application.platform;
 		hudCameraObj = GameObject.Find("Hud Camera");
 	}
 	
