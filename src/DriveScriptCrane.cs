@@ -107,8 +107,8 @@ public class DriveScriptCrane : MonoBehaviour
    					 }
   				}
 			}
-		// Keyboard driving is read only in the editor: platform 0 (OSXEditor) or 7 (WindowsEditor).
-		if(Platform == 0 || Platform == 7)
+		// Keyboard driving is read only in the editor, on OSX or Windows.
+		if(Platform == (int)RuntimePlatform.OSXEditor || Platform == (int)RuntimePlatform.WindowsEditor)
 		{
 			{
 			
@@ -128,7 +128,7 @@ public class DriveScriptCrane : MonoBehaviour
 			}
 		}
 		
-		if(Platform == 0 || Platform == 7)
+		if(Platform == (int)RuntimePlatform.OSXEditor || Platform == (int)RuntimePlatform.WindowsEditor)
 		{
 			// Steering here comes only from the horizontal axis; touch input above never sets
 			// steer.
