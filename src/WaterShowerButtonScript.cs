@@ -76,7 +76,7 @@ public class WaterShowerButtonScript : MonoBehaviour {
 	
 	public bool CheckRaycasting()
 	{
-		bool Bool = false;
+		bool onTarget = false;
 		Vector3 fwd = RaycastPosition.transform.TransformDirection (Vector3.forward);
 		Debug.DrawRay (RaycastPosition.transform.position, fwd * 15.5f, Color.green);
 		
@@ -87,10 +87,10 @@ public class WaterShowerButtonScript : MonoBehaviour {
 				if(hit.transform.name=="Explosion")
 				{
 				
-					Bool = true;
+					onTarget = true;
 				}	
 		}
 
-		return Bool;
+		return onTarget;
 	}
 }
